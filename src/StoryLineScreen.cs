@@ -45,6 +45,7 @@ public class StoryLineScreen : BaseMenu {
 			SoundManager.Instance.Play_OneShot (SoundManager.Instance.scene3);
 			break;
 		case 3:
+			CancelInvoke ("PushMapScreen");
 			SoundManager.Instance.oneshot.Stop ();
 			MenuManager.Instance.PushMenu (GameManager.GameState.MapScreen);
 			break;				
