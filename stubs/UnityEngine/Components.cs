@@ -83,9 +83,9 @@ namespace UnityEngine
         public Vector2 size = new Vector2(1f, 1f);
     }
 
+    // Nothing is drawn, so playing an effect shows nothing.
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 }
