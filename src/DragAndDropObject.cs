@@ -957,7 +957,7 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
             Invoke("ResetBarFiller", 0.2f);
 
             Vector3 vecPos = GetComponent<RectTransform>().localPosition;
-            GetComponent<RectTransform>().localPosition = startPosition;
+            GetComponent<RectTransform>().position = startPosition;
 
             if (GameManager.Instance.currentState == GameManager.GameState.Cleaning)
             {
