@@ -258,7 +258,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     if (!DressUp.Instance.isDressHandActive)
                     {
                         DressUp.Instance.dressHand.SetActive(true);
-                        Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                         GetComponent<RectTransform>().position = startPosition;
 
                     }
@@ -271,7 +270,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     if(!DressUp.Instance.isHairHandActive)
                     {
                         DressUp.Instance.hairHand.SetActive(true);
-                        Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                         GetComponent<RectTransform>().position = startPosition;
                     }
                   
@@ -281,7 +279,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     if(!DressUp.Instance.isBandHandActive)
                     {
                         DressUp.Instance.lipstickHand.SetActive(true);
-                        Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                         GetComponent<RectTransform>().position = startPosition;
                     }
                     
@@ -292,7 +289,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     if(!DressUp.Instance.isShoeHandActive)
                     {
                         DressUp.Instance.shoeHand.SetActive(true);
-                        Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                         GetComponent<RectTransform>().position = startPosition;
                     }
                    
@@ -303,7 +299,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     // eyeLiner has no completion flag, so its hand is always shown again on
                     // release.
                     DressUp.Instance.eyeLinerHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
             }
@@ -312,14 +307,12 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 if (transform.name == "bottle Left")
                 {
                     Cleaning.Instance.eyeDropHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
                 else if (transform.name == "bottle Right")
                 {
                     Cleaning.Instance.bottleDragInEye.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
@@ -329,7 +322,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     // invisible at its start spot, while the hint hand shows where to drag.
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
                     Cleaning.Instance.hairHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
 
                 }
@@ -339,7 +331,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
                     Cleaning.Instance.bandageHand.SetActive(true);
                   
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
 
                 }
@@ -348,7 +339,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
                     Cleaning.Instance.spongeHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
@@ -356,7 +346,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
                     Cleaning.Instance.injectionHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
@@ -370,7 +359,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
                     CarRepair.Instance.brushHand.SetActive(true);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
@@ -378,14 +366,12 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 {
                     CarRepair.Instance.tyreHand.SetActive(true);
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                 }
 
                 else if (transform.name == "blub")
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                     CarRepair.Instance.bulbHand.SetActive(true);
 
@@ -395,7 +381,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 else if (transform.name == "wire")
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                     CarRepair.Instance.wireHand.SetActive(true);
                 }
@@ -404,7 +389,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 else if (transform.name == "ScratchRemove")
                 {
                     gameObject.GetComponent<Image>().color = new Color32(255, 255, 255, 1);
-                    Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                     GetComponent<RectTransform>().position = startPosition;
                     for (int i = 0; i < CarRepair.Instance.scratchHand.Length; i++)
                     {
@@ -423,7 +407,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
             }
             else if (GameManager.Instance.currentState == GameManager.GameState.BackPack)
             {
-                Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                 GetComponent<RectTransform>().position = startPosition;
             }
         }
@@ -550,7 +533,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                 // transform.name stays readable on an inactive object, so the checks below still
                 // work.
                 gameObject.SetActive(false);
-                Vector3 vecPos = GetComponent<RectTransform>().localPosition;
                 GetComponent<RectTransform>().position = startPosition;
                 if (transform.name == "Complete Dress")
                 {
@@ -956,7 +938,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
             // hidden.
             Invoke("ResetBarFiller", 0.2f);
 
-            Vector3 vecPos = GetComponent<RectTransform>().localPosition;
             GetComponent<RectTransform>().position = startPosition;
 
             if (GameManager.Instance.currentState == GameManager.GameState.Cleaning)
@@ -1050,7 +1031,6 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
     void RemoveEyeDropBottle2()
     {
         Cleaning.Instance.isEyeDropsComplete = true;
-        Vector3 vecPos = GetComponent<RectTransform>().localPosition;
         GetComponent<RectTransform>().position = startPosition;
         Cleaning.Instance.dragableEyeDropBottle.GetComponent<DragAndDropObject>().enabled = false;
         Cleaning.Instance.tasklistButton.GetComponent<TransitionRotate>().playForward();
