@@ -58,7 +58,7 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
 
     bool isSeesiorTrigger;
     bool isChawlkTrigger;
-    GameObject tempDummy;
+    GameObject eyeDropTarget;
     // Use this for initialization
     void Start()
     {
@@ -477,7 +477,7 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
                     gameObject.SetActive(false);
                     // Stored so RemoveEyeDropBottle2 can hide the drop target's object two seconds
                     // later.
-                    tempDummy = other.gameObject;
+                    eyeDropTarget = other.gameObject;
                     other.transform.GetChild(0).gameObject.SetActive(true);
                     Cleaning.Instance.bottleDragInEye.SetActive(false);
                     // Ticks every 0.2 s but plays only when the shared one-shot source is idle, so
@@ -1038,7 +1038,7 @@ public class DragAndDropObject : MonoBehaviour, IDragHandler, IBeginDragHandler,
         GameManager.Instance.TaskCompleteParticle();
         Cleaning.Instance.eyeDroperBG.transform.GetChild(0).GetComponent<TransitionMove>().playReverse();
         Cleaning.Instance.simpleEyeDropBottle.SetActive(true);
-        tempDummy.SetActive(false);
+        eyeDropTarget.SetActive(false);
         // The popup object is hidden one second later, so its reverse move can play first. That
         // same call also unlocks the injection tool.
         Invoke("RemoveEyePopUp", 1f);
